@@ -65,6 +65,11 @@ namespace PelteLio.ZalteVan.TimeClockServer
 
             int currentState = int.Parse(result);
             DatabaseTransactionDetails dtd = new DatabaseTransactionDetails(DatabaseTransactionDetails.QueryTypes.Execute);
+            dtd.Sql = "INSERT INTO clocking (EmployeeID, State, ClockTime) VALUES (@EmployeeID, @State, @ClockTime)";
+            dtd.addParameter("@EmployeeID", clocking.EmployeeID);
+            dtd.addParameter("@State", currentState == CLOCKED_ON ? CLOCKED_OFF : CLOCKED_ON);
+            dtd.addParameter("@ClockTime", DateTime.Now);
+            DatabaseTransactions.ExecuteTransaction(DCS, dtd);
 
             return Objects.TimeClocking.ClockingStatus.Success;
         }
