@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 using PelteLio.ZalteVan.ClientInterfaces;
 using PelteLio.ZalteVan.Database;
@@ -21,7 +22,7 @@ namespace PelteLio.ZalteVan.TimeClockServer
         
         public ClockWatcher()
         {
-            DCS = PelteLio.ZalteVan.Util.ObjectXMLSerializer<DatabaseConnectionSettings>.Load(".\\DatabaseConnectionSettings.xml");
+            DCS = PelteLio.ZalteVan.Util.ObjectXMLSerializer<DatabaseConnectionSettings>.Load(Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), "DatabaseConnectionSettings.xml"));
         }
 
         /// 
